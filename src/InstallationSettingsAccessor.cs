@@ -33,7 +33,7 @@ namespace norrolor
             using (var globalRegistryKey = Registry.CurrentUser.CreateSubKey(GCFDRootKey))
             {
                 var gcfdInstallationPath = globalRegistryKey?.GetValue(GCFDInstallationPathKey) as string;
-                var gcfdamInstallationPath = globalRegistryKey?.GetValue(GCFDAMAnimationDirectoryKey) as string;
+                var gcfdamInstallationPath = globalRegistryKey?.GetValue(GCFDAMInstallationPathKey) as string;
 
                 // A value that is missing, not a string, or only whitespace counts as no previous
                 // installation. The untrimmed value is kept as the path.

@@ -502,9 +502,9 @@ namespace norrolor
             if (e.Error != null)
             {
                 MessageBox.Show(ErrorsHappensStr, CriticalErrorStr, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Switching to Complete before Close skips the exit prompt and makes CloseApp
-                // delete the temp folder.
-                SwitchToStep(InstallerStep.Complete);
+                // Marking the close as error-driven skips the exit prompt. CloseApp, still in
+                // Downloading, then deletes the temp folder without opening the installation folder.
+                _quitDueError = true;
                 Close();
             }
             else
@@ -527,8 +527,8 @@ namespace norrolor
 
         private void MainWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing without a prompt happens only after completion or after choosing Abort on a
-            // download error. Otherwise the user must confirm.
+            // Closing without a prompt happens only after completion, after choosing Abort on a
+            // download error or after an extraction error. Otherwise the user must confirm.
             if (_currentState == InstallerStep.Complete || _quitDueError || UserWantsExit())
             {
                 CloseApp();

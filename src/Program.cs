@@ -15,6 +15,16 @@ namespace norrolor
             // Must run before any window is created, which is why it precedes Application.Run.
             // Called later, it throws InvalidOperationException.
             Application.SetCompatibleTextRenderingDefault(false);
+            if (!OSPropertiesDetector.IsValidOsForInstallation)
+            {
+                MessageBox.Show(GetErrorInvalidOsMessage(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            if (!OSPropertiesDetector.IsMinFrameworkVersionInstalled)
+            {
+                MessageBox.Show(GetErrorInvalidNetFrameworkMessage(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             Application.Run(new MainWindow());
         }
 

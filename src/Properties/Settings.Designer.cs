@@ -11,5 +11,23 @@ namespace norrolor.Properties
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
         
         public static Settings Default => defaultInstance;
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/wpf.zip")]
+        public string WPFVersionArchiveUrl {
+            get {
+                return ((string)(this["WPFVersionArchiveUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/unity.zip")]
+        public string UnityVersionArchiveUrl {
+            get {
+                return ((string)(this["UnityVersionArchiveUrl"]));
+            }
+        }
     }
 }
