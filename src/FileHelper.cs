@@ -79,7 +79,17 @@ namespace norrolor
         /// </summary>
         public static void ChangeFolderAccessMode(DirectoryInfo folder)
         {
-            var security = folder.GetAccessControl();
+            DirectorySecurity security;
+            try
+            {
+                security = folder.GetAccessControl();
+            }
+            catch (PlatformNotSupportedException)
+            {
+                // A system without Windows access control lists (Mono on Linux) has no Users group
+                // to grant; the folder keeps the rights it was made with.
+                return;
+            }
             security.AddAccessRule(new FileSystemAccessRule(
                 new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null),
                 FileSystemRights.FullControl,

@@ -335,6 +335,7 @@ namespace norrolor
                 // "C:\Apps\WELLAVEL Glass App" puts "a.dll" at "C:\Apps\WELLAVEL Glass App\WELLAVEL
                 // Glass App\a.dll".
                 var destPath = Path.Combine(Path.Combine(_targetFolder, targetFolderInfo.Name), file.Name);
+                FileHelper.CreateFolder(Path.GetDirectoryName(destPath), false);
 
                 // Existing files are not overwritten; the copy takes a free name instead.
                 if (File.Exists(destPath))
@@ -387,6 +388,14 @@ namespace norrolor
 
         private void Copier_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A copy that threw installs nothing more: no registry entries and no Finish page.
+            if (e.Error != null)
+            {
+                MessageBox.Show(ErrorsHappensStr, CriticalErrorStr, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                _quitDueError = true;
+                Close();
+                return;
+            }
             ProgressBar.Value = 100;
             SetRegestryEntries();
             SwitchToStep(InstallerStep.Complete);
@@ -440,39 +449,39 @@ namespace norrolor
                 return;
             }
 
-            var zip = ZipStorer.Open(_tempFullPath, FileAccess.Read);
-            var dir = zip.ReadCentralDir();
-            var dirCount = dir.Count;
-            var currentFile = 0;
-
-            foreach (var entry in dir)
+            using (var zip = ZipStorer.Open(_tempFullPath, FileAccess.Read))
             {
-                if (_extractor.CancellationPending)
+                var dir = zip.ReadCentralDir();
+                var dirCount = dir.Count;
+                var currentFile = 0;
+
+                foreach (var entry in dir)
                 {
-                    return;
-                }
-                // Folder entries have an empty file name and are skipped. They still count in
-                // dirCount, so with folder entries the reported percent stays below 100.
-                if (!string.IsNullOrEmpty(Path.GetFileName(entry.FilenameInZip)))
-                {
-                    var entryPath = Path.Combine(_tempExtrator, entry.FilenameInZip);
-                    // An entry name containing ".." or a rooted path would resolve outside the
-                    // extract folder. Throwing here ends up in e.Error, which aborts the install.
-                    if (!IsInsideFolder(_tempExtrator, entryPath))
+                    if (_extractor.CancellationPending)
                     {
-                        throw new Exception("Unexpected error!");
+                        return;
                     }
-                    if (!zip.ExtractFile(entry, entryPath))
+                    // Folder entries have an empty file name and are skipped. They still count in
+                    // dirCount, so with folder entries the reported percent stays below 100.
+                    if (!string.IsNullOrEmpty(Path.GetFileName(entry.FilenameInZip)))
                     {
-                        throw new Exception("Unexpected error!");
+                        var entryPath = Path.Combine(_tempExtrator, entry.FilenameInZip);
+                        // An entry name containing ".." or a rooted path would resolve outside the
+                        // extract folder. Throwing here ends up in e.Error, which aborts the install.
+                        if (!IsInsideFolder(_tempExtrator, entryPath))
+                        {
+                            throw new Exception("Unexpected error!");
+                        }
+                        if (!zip.ExtractFile(entry, entryPath))
+                        {
+                            throw new Exception("Unexpected error!");
+                        }
+                        currentFile++;
+                        var percent = (float)currentFile / (float)dirCount * 100;
+                        _extractor.ReportProgress((int)percent);
                     }
-                    currentFile++;
-                    var percent = (float)currentFile / (float)dirCount * 100;
-                    _extractor.ReportProgress((int)percent);
                 }
             }
-            zip.Close();
-            zip.Dispose();
         }
 
         private static bool IsInsideFolder(string baseFolder, string path)

@@ -41,6 +41,7 @@ namespace norrolor
             const int WINDOWS_NT6_MAJOR = 6;
             const int WINDOWS_8_MINOR = 2;
             const int WINDOWS_10_MAJOR = 10;
+            const int WINDOWS_VISTA_SP2_BUILD = 6002;
 
             // Any platform other than Win32NT, including the 9x family, is rejected before the
             // version numbers are looked at.
@@ -50,7 +51,9 @@ namespace norrolor
             var isVistaOrWindows7 = version.Major >= WINDOWS_NT6_MAJOR && version.Minor < WINDOWS_8_MINOR;
             var isWindows8OrNewer = version.Major == WINDOWS_NT6_MAJOR && version.Minor >= WINDOWS_8_MINOR;
             var isWindows10OrNewer = version.Major >= WINDOWS_10_MAJOR;
-            var hasSpInstalled = !string.IsNullOrEmpty(osVersion.ServicePack);
+            // Vista needs Service Pack 2 (build 6002), Windows 7 any service pack.
+            var hasSpInstalled = !string.IsNullOrEmpty(osVersion.ServicePack) &&
+                (!IsVista || version.Build >= WINDOWS_VISTA_SP2_BUILD);
             
             // && binds tighter than ||, so a service pack is required only on the Vista/7 branch.
             // Windows 8 and 10 pass without one.
@@ -68,7 +71,8 @@ namespace norrolor
                         operatingSystemName = "95";
                         break;
                     case 10:
-                        if (version.Revision.ToString() == "2222A")
+                        // 98 Second Edition is build 2222; its "A" is in the service pack text.
+                        if (version.Build == 2222)
                             operatingSystemName = "98SE";
                         else
                             operatingSystemName = "98";

@@ -22,7 +22,8 @@ namespace norrolor.Tests
             Settings.Default["WPFVersionArchiveUrl"] = MakeArchive(Path.Combine(folder, "wpf.zip"),
                 "WELLAVEL Glass App/", "WELLAVEL Glass App/GC Forming Defects App.exe",
                 "WELLAVEL Glass App/GC Forming Defects Animation Module.exe", "readme.txt");
-            var target = Path.Combine(folder, "WELLAVEL Glass App");
+            // Named unlike the archive's app folder, so the loose files' folder has to be made.
+            var target = Path.Combine(folder, "Glass");
             try
             {
                 using (var boxes = new Boxes())
@@ -38,7 +39,7 @@ namespace norrolor.Tests
 
                     var installed = Path.Combine(target, "WELLAVEL Glass App");
                     Assert.True(File.Exists(Path.Combine(installed, "GC Forming Defects App.exe")));
-                    Assert.True(File.Exists(Path.Combine(installed, "readme.txt")));
+                    Assert.True(File.Exists(Path.Combine(target, "Glass", "readme.txt")));
                     using (var key = Registry.CurrentUser.OpenSubKey(SettingsKey))
                     {
                         Assert.Equal(installed, key.GetValue("Installation path"));
@@ -92,6 +93,26 @@ namespace norrolor.Tests
                 PumpUntil(() => window.IsDisposed);
                 Assert.Equal(new[] { "Critical error!: Some error happened during extracting installation files. Installation progress interrupted." }, boxes.Seen);
                 Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), escaped)));
+                Assert.False(Directory.Exists(TempPath));
+            }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void CopyFailureIsCriticalErrorAndNothingIsRecorded()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(SettingsKey, false);
+            var folder = NewFolder();
+            Settings.Default["WPFVersionArchiveUrl"] = MakeArchive(Path.Combine(folder, "wpf.zip"), "WELLAVEL Glass App/GC Forming Defects App.exe");
+            // A file in the target's place: its folder can't be made.
+            var target = Path.Combine(folder, "WELLAVEL Glass App");
+            File.WriteAllText(target, "");
+            using (var boxes = new Boxes("OK"))
+            using (var window = StartWithLicence(target))
+            {
+                PumpUntil(() => window.IsDisposed);
+                Assert.Equal(new[] { "Critical error!: Some error happened during extracting installation files. Installation progress interrupted." }, boxes.Seen);
+                Assert.Null(Registry.CurrentUser.OpenSubKey(SettingsKey).GetValue("Installation path"));
                 Assert.False(Directory.Exists(TempPath));
             }
             Directory.Delete(folder, true);
