@@ -20,10 +20,10 @@ namespace norrolor
             this.SelectAppPanel = new System.Windows.Forms.Panel();
             this.DescriptionLinkLabel = new System.Windows.Forms.LinkLabel();
             this.AppVersionComboBox = new System.Windows.Forms.ComboBox();
-            this.button2 = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
-            this.label5 = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
+            this.ButtonBack = new System.Windows.Forms.Button();
+            this.ButtonNext = new System.Windows.Forms.Button();
+            this.LabelSelectAppVersion = new System.Windows.Forms.Label();
+            this.LabelLicenseText = new System.Windows.Forms.Label();
             this.ButtonOpenFileDialog = new System.Windows.Forms.Button();
             this.TextTargetPath = new System.Windows.Forms.TextBox();
             this.LabelSelaectTargetPath = new System.Windows.Forms.Label();
@@ -39,8 +39,8 @@ namespace norrolor
             this.ButtonCanselDone = new System.Windows.Forms.Button();
             this.Step3FinishPanel = new System.Windows.Forms.Panel();
             this.ButtonExit = new System.Windows.Forms.Button();
-            this.checkBox1 = new System.Windows.Forms.CheckBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.OpenInstallationFolderCheckBox = new System.Windows.Forms.CheckBox();
+            this.LabelFinishText = new System.Windows.Forms.Label();
             this.Step1StartPanel.SuspendLayout();
             this.SelectAppPanel.SuspendLayout();
             this.Step2Install.SuspendLayout();
@@ -50,7 +50,7 @@ namespace norrolor
             // Step1StartPanel
             // 
             this.Step1StartPanel.Controls.Add(this.SelectAppPanel);
-            this.Step1StartPanel.Controls.Add(this.label1);
+            this.Step1StartPanel.Controls.Add(this.LabelLicenseText);
             this.Step1StartPanel.Controls.Add(this.ButtonOpenFileDialog);
             this.Step1StartPanel.Controls.Add(this.TextTargetPath);
             this.Step1StartPanel.Controls.Add(this.LabelSelaectTargetPath);
@@ -71,9 +71,9 @@ namespace norrolor
             // 
             this.SelectAppPanel.Controls.Add(this.DescriptionLinkLabel);
             this.SelectAppPanel.Controls.Add(this.AppVersionComboBox);
-            this.SelectAppPanel.Controls.Add(this.button2);
-            this.SelectAppPanel.Controls.Add(this.button3);
-            this.SelectAppPanel.Controls.Add(this.label5);
+            this.SelectAppPanel.Controls.Add(this.ButtonBack);
+            this.SelectAppPanel.Controls.Add(this.ButtonNext);
+            this.SelectAppPanel.Controls.Add(this.LabelSelectAppVersion);
             this.SelectAppPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.SelectAppPanel.Enabled = false;
             this.SelectAppPanel.Location = new System.Drawing.Point(0, 0);
@@ -110,42 +110,42 @@ namespace norrolor
             this.AppVersionComboBox.TabIndex = 15;
             this.AppVersionComboBox.SelectedIndexChanged += new System.EventHandler(this.AppVersionChanged);
             // 
-            // button2
+            // ButtonBack
             // 
-            this.button2.Location = new System.Drawing.Point(238, 83);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(75, 23);
-            this.button2.TabIndex = 8;
-            this.button2.Text = "< Back";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.BackToStartButtonClick);
+            this.ButtonBack.Location = new System.Drawing.Point(238, 83);
+            this.ButtonBack.Name = "ButtonBack";
+            this.ButtonBack.Size = new System.Drawing.Size(75, 23);
+            this.ButtonBack.TabIndex = 8;
+            this.ButtonBack.Text = "< Back";
+            this.ButtonBack.UseVisualStyleBackColor = true;
+            this.ButtonBack.Click += new System.EventHandler(this.BackToStartButtonClick);
             // 
-            // button3
+            // ButtonNext
             // 
-            this.button3.Location = new System.Drawing.Point(319, 83);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(75, 23);
-            this.button3.TabIndex = 7;
-            this.button3.Text = "Next >";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.BeginDownloadButtonClick);
+            this.ButtonNext.Location = new System.Drawing.Point(319, 83);
+            this.ButtonNext.Name = "ButtonNext";
+            this.ButtonNext.Size = new System.Drawing.Size(75, 23);
+            this.ButtonNext.TabIndex = 7;
+            this.ButtonNext.Text = "Next >";
+            this.ButtonNext.UseVisualStyleBackColor = true;
+            this.ButtonNext.Click += new System.EventHandler(this.BeginDownloadButtonClick);
             // 
-            // label5
+            // LabelSelectAppVersion
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(0, 0);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(150, 13);
-            this.label5.TabIndex = 12;
-            this.label5.Text = "Please select the App version.";
+            this.LabelSelectAppVersion.AutoSize = true;
+            this.LabelSelectAppVersion.Location = new System.Drawing.Point(0, 0);
+            this.LabelSelectAppVersion.Name = "LabelSelectAppVersion";
+            this.LabelSelectAppVersion.Size = new System.Drawing.Size(150, 13);
+            this.LabelSelectAppVersion.TabIndex = 12;
+            this.LabelSelectAppVersion.Text = "Please select the App version.";
             // 
-            // label1
+            // LabelLicenseText
             // 
-            this.label1.Location = new System.Drawing.Point(-3, 51);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(258, 28);
-            this.label1.TabIndex = 13;
-            this.label1.Text = "Please review and accept the License Agreement before downloading and installing " +
+            this.LabelLicenseText.Location = new System.Drawing.Point(-3, 51);
+            this.LabelLicenseText.Name = "LabelLicenseText";
+            this.LabelLicenseText.Size = new System.Drawing.Size(258, 28);
+            this.LabelLicenseText.TabIndex = 13;
+            this.LabelLicenseText.Text = "Please review and accept the License Agreement before downloading and installing " +
     "the Glass App.";
             // 
             // ButtonOpenFileDialog
@@ -278,8 +278,8 @@ namespace norrolor
             // Step3FinishPanel
             // 
             this.Step3FinishPanel.Controls.Add(this.ButtonExit);
-            this.Step3FinishPanel.Controls.Add(this.checkBox1);
-            this.Step3FinishPanel.Controls.Add(this.label2);
+            this.Step3FinishPanel.Controls.Add(this.OpenInstallationFolderCheckBox);
+            this.Step3FinishPanel.Controls.Add(this.LabelFinishText);
             this.Step3FinishPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Step3FinishPanel.Location = new System.Drawing.Point(5, 5);
             this.Step3FinishPanel.Name = "Step3FinishPanel";
@@ -297,26 +297,26 @@ namespace norrolor
             this.ButtonExit.UseVisualStyleBackColor = true;
             this.ButtonExit.Click += new System.EventHandler(this.ButtonExit_Click);
             // 
-            // checkBox1
+            // OpenInstallationFolderCheckBox
             // 
-            this.checkBox1.AutoSize = true;
-            this.checkBox1.Checked = true;
-            this.checkBox1.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBox1.Location = new System.Drawing.Point(0, 87);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Size = new System.Drawing.Size(136, 17);
-            this.checkBox1.TabIndex = 1;
-            this.checkBox1.Text = "Open installation folder.";
-            this.checkBox1.UseVisualStyleBackColor = true;
+            this.OpenInstallationFolderCheckBox.AutoSize = true;
+            this.OpenInstallationFolderCheckBox.Checked = true;
+            this.OpenInstallationFolderCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.OpenInstallationFolderCheckBox.Location = new System.Drawing.Point(0, 87);
+            this.OpenInstallationFolderCheckBox.Name = "OpenInstallationFolderCheckBox";
+            this.OpenInstallationFolderCheckBox.Size = new System.Drawing.Size(136, 17);
+            this.OpenInstallationFolderCheckBox.TabIndex = 1;
+            this.OpenInstallationFolderCheckBox.Text = "Open installation folder.";
+            this.OpenInstallationFolderCheckBox.UseVisualStyleBackColor = true;
             // 
-            // label2
+            // LabelFinishText
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(0, 0);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(313, 13);
-            this.label2.TabIndex = 0;
-            this.label2.Text = "The Glass App has been successfully installed on your computer.";
+            this.LabelFinishText.AutoSize = true;
+            this.LabelFinishText.Location = new System.Drawing.Point(0, 0);
+            this.LabelFinishText.Name = "LabelFinishText";
+            this.LabelFinishText.Size = new System.Drawing.Size(313, 13);
+            this.LabelFinishText.TabIndex = 0;
+            this.LabelFinishText.Text = "The Glass App has been successfully installed on your computer.";
             // 
             // MainWindow
             // 
@@ -351,7 +351,7 @@ namespace norrolor
         }
 
         private System.Windows.Forms.Panel Step1StartPanel;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label LabelLicenseText;
         private System.Windows.Forms.Label LabelWelcomeText;
         private System.Windows.Forms.Button ButtonOpenFileDialog;
         private System.Windows.Forms.TextBox TextTargetPath;
@@ -365,14 +365,14 @@ namespace norrolor
         private System.Windows.Forms.Button ButtonCanselDone;
         private System.Windows.Forms.Panel Step3FinishPanel;
         private System.Windows.Forms.Button ButtonExit;
-        private System.Windows.Forms.CheckBox checkBox1;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.CheckBox OpenInstallationFolderCheckBox;
+        private System.Windows.Forms.Label LabelFinishText;
         private System.Windows.Forms.LinkLabel AgreementsLink;
         private System.Windows.Forms.CheckBox LicenseAcceptedCheckBox;
         private System.Windows.Forms.Panel SelectAppPanel;
-        private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.Button button3;
-        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Button ButtonBack;
+        private System.Windows.Forms.Button ButtonNext;
+        private System.Windows.Forms.Label LabelSelectAppVersion;
         private System.Windows.Forms.ComboBox AppVersionComboBox;
         private System.Windows.Forms.LinkLabel DescriptionLinkLabel;
     }

@@ -261,7 +261,7 @@ namespace norrolor
         {
             // Opens the folder only when the finish-page checkbox is ticked, which it is by
             // default.
-            if (!checkBox1.Checked)
+            if (!OpenInstallationFolderCheckBox.Checked)
             {
                 return;
             }

@@ -52,7 +52,7 @@ namespace norrolor.Tests
                     Assert.True(settings.HavePreviousGCFDAMInstallation);
                     Assert.Equal(installed, settings.PreviousGCFDAMInstallationPath);
 
-                    Find<CheckBox>(window, "checkBox1").Checked = false;
+                    Find<CheckBox>(window, "OpenInstallationFolderCheckBox").Checked = false;
                     Find<Button>(window, "ButtonExit").PerformClick();
                     Assert.True(window.IsDisposed);
                     Assert.False(Directory.Exists(TempPath));
