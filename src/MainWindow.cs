@@ -211,7 +211,7 @@ namespace norrolor
             {
                 // The DirectoryInfo is built only to validate the path. Its constructor throws on
                 // invalid characters, which is reported as a bad path.
-                var dir = new DirectoryInfo(TextTargetPath.Text);
+                new DirectoryInfo(TextTargetPath.Text);
             }
             catch (Exception)
             {
@@ -477,7 +477,7 @@ namespace norrolor
                             throw new Exception("Unexpected error!");
                         }
                         currentFile++;
-                        var percent = (float)currentFile / (float)dirCount * 100;
+                        var percent = (float)currentFile / dirCount * 100;
                         _extractor.ReportProgress((int)percent);
                     }
                 }

@@ -38,7 +38,7 @@ namespace norrolor
             return string.Format("Invalid Operating System.\nCurrent: \"{0}\", but required \"{1}\".",
                 OSPropertiesDetector.OsName, GetMinOsName());
         }
-        private static object GetMinOsName()
+        private static string GetMinOsName()
         {
             // Vista is asked for Service Pack 2; every other system is asked for Windows 7 Service
             // Pack 1.
